@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Tga is 0 and Jpg is 1 by declaration order; reordering changes any stored values.
+/// </summary>
+public enum IMGFormat {Tga,Jpg}

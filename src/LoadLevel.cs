@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class LoadLevel : MonoBehaviour {
+
+	/// <summary>
+	/// Static flag shared across scenes.
+	/// </summary>
+	public static bool levelbool;
+	
+
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class dont : MonoBehaviour {
+				
+	void Awake(){
+				
+		// Keeps this object and its children alive when a new scene loads.
+		DontDestroyOnLoad (gameObject);
+				
+	}
+				
+}
