@@ -45,9 +45,6 @@ public class AttackOnCivilian : MonoBehaviour {
 
 				if (!hitScript2.isEnemyDead && !deadbool) {
 
-					// Set before anything else, so the shot can only happen once.
-					deadbool=true;
-
 					muzzleFlash.SetActive (true);
 					blood.SetActive (true);
 					// Unparenting leaves the blood where it spawned while the civilian keeps

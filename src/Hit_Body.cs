@@ -105,6 +105,22 @@ public class Hit_Body : AS_BulletHiter
 		}
 
  
+	/// <summary>
+	/// The bullet's hit: a civilian dies and fails the level, a Head collider is a head shot, any
+	/// other collider a body shot.
+	/// </summary>
+	public override void OnHit(RaycastHit hit, AS_Bullet bullet)
+	{
+		if (gameObject.tag == "Civilian") {
+			CivilianKilled ();
+		} else if (hit.collider.tag == "Head") {
+			HeadShotFun ();
+		} else {
+			BodyShotFun ();
+		}
+		base.OnHit (hit, bullet);
+	}
+
   public void CivilianShotFun()
 		{
          if(gameObject.tag=="Civilian")

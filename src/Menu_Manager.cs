@@ -358,7 +358,7 @@ public class Menu_Manager : MonoBehaviour
 		AudioSource.PlayClipAtPoint (clickSound, camSoundAudio.transform.position, PlayerPrefs.GetFloat ("sound"));
 		qwe = a;
 		loadingScreen.SetActive (true);
-		Invoke ("adsshowe",2);
+		Invoke ("adssshow",2);
 		Invoke ("delaylevelLoad",4);
 		if(a == "1"){
 			Application.LoadLevel ("Level1");

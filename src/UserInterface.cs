@@ -274,7 +274,7 @@ public class UserInterface : MonoBehaviour {
 		
 			// With touchbody set the message is target escape, except on Level3 with a dead
 			// civilian; otherwise a civilian kill is shown.
-			if (CheckEnd.touchbody) {
+			if (checkentlevelfive.touchbody) {
 				if(Application.loadedLevelName.ToString().Equals("Level3"))
 				{
 					if(!AttackOnCivilian.instance.deadbool)

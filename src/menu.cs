@@ -1724,15 +1724,17 @@ public class menu : MonoBehaviour
         Application.Quit();
     }
     /// <summary>
-    /// Hides the dialog without changing quitDialog. The next Escape press therefore flips the flag
-    /// first and may close an already hidden dialog.
+    /// Closes the dialog as ExitBtnClick's closing call does, so the next Escape opens it again.
     /// </summary>
     public void nobtnclick()
     {
         AudioSource.PlayClipAtPoint(click, cam.transform.position, PlayerPrefs.GetFloat("sound"));
+        quitDialog = false;
         quitGO.SetActive(false);
         menuButtonGm.SetActive(true);
         title.SetActive(true);
+        cash.SetActive(true);
+		shopbtn.SetActive (true);
     }
 
 

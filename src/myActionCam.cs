@@ -127,8 +127,7 @@ public class myActionCam : MonoBehaviour {
 
 	public void CameraActive()
 	{
-		// Snapshots enabled states before disabling, but CameraRestore only resets time values and
-		// never reads these arrays.
+		// Snapshots enabled states before disabling, so CameraRestore can put them back.
 		cams=(Camera[])FindObjectsOfType(typeof(Camera));
 		
 		audiolistenerEnabledTemp = new bool[ cams.Length];
@@ -160,5 +159,17 @@ public class myActionCam : MonoBehaviour {
 		Time.fixedDeltaTime = 0.03f;
 
 		Time.maximumDeltaTime = 0.44444f;
+
+		for(int i = 0; i < cams.Length; i++)
+		{
+			if(cams[i] == null)
+				continue;
+
+			cams[i].enabled = cameraEnabledTemp[i];
+
+			if(cams[i].gameObject.GetComponent<AudioListener>())
+
+				cams[i].gameObject.GetComponent<AudioListener>().enabled = audiolistenerEnabledTemp[i];
+		}
 	}
 }
