@@ -151,7 +151,7 @@ namespace UnityEngine
 		public static Camera main {
 			get {
 				foreach (Camera c in (Camera[])FindObjectsOfType (typeof (Camera)))
-					if (c.enabled && c.CompareTag ("MainCamera"))
+					if (c.enabled && c.tag == "MainCamera")
 						return c;
 				return null;
 			}
@@ -179,19 +179,17 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity { get; set; }
-		public float mass { get; set; } = 1f;
 		public bool freezeRotation { get; set; }
 
 		public void AddForce (Vector3 force)
 		{
-			velocity += force / mass;
+			velocity += force;
 		}
 	}
 
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
 	}
 
 	public class Collision
@@ -204,9 +202,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider { get; set; }
-		public Vector3 point { get; set; }
-		public Vector3 normal { get; set; }
-		public float distance { get; set; }
 		public Transform transform { get { return collider.transform; } }
 	}
 
@@ -216,9 +211,6 @@ namespace UnityEngine
 
 		public Material material { get; set; }
 		public bool useWorldSpace { get; set; }
-		public float startWidth { get; private set; }
-		public float endWidth { get; private set; }
-		public int positionCount { get { return positions.Length; } }
 
 		public void SetVertexCount (int count)
 		{
@@ -227,8 +219,6 @@ namespace UnityEngine
 
 		public void SetWidth (float start, float end)
 		{
-			startWidth = start;
-			endWidth = end;
 		}
 
 		public void SetPosition (int index, Vector3 position)

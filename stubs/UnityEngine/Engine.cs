@@ -11,14 +11,10 @@ namespace UnityEngine
 		internal static double timeExact, fixedTimeExact, unscaledExact;
 
 		public static float time { get { return (float)timeExact; } }
-		public static float fixedTime { get { return (float)fixedTimeExact; } }
-		public static float unscaledTime { get { return (float)unscaledExact; } }
-		public static float realtimeSinceStartup { get { return (float)unscaledExact; } }
 		public static float deltaTime { get; internal set; }
 		public static float unscaledDeltaTime { get; private set; }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static float maximumDeltaTime { get; set; } = 0.3333333f;
-		public static int frameCount { get; private set; }
 
 		public static float timeScale {
 			get { return scale; }
@@ -31,7 +27,6 @@ namespace UnityEngine
 
 		internal static void Advance (float seconds)
 		{
-			frameCount++;
 			unscaledDeltaTime = seconds;
 			unscaledExact += seconds;
 			deltaTime = Mathf.Min (seconds, maximumDeltaTime) * scale;
@@ -45,7 +40,6 @@ namespace UnityEngine
 			deltaTime = unscaledDeltaTime = 0f;
 			fixedDeltaTime = 0.02f;
 			maximumDeltaTime = 0.3333333f;
-			frameCount = 0;
 		}
 	}
 
@@ -180,7 +174,7 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None, Escape, A, M, Space, Return
+		Escape
 	}
 
 	public enum TouchPhase
@@ -245,11 +239,6 @@ namespace UnityEngine
 			return before.Contains (name) && !now.Contains (name);
 		}
 
-		public static bool GetKey (KeyCode key)
-		{
-			return GetKey (key.ToString ().ToLowerInvariant ());
-		}
-
 		public static bool GetKeyDown (KeyCode key)
 		{
 			return GetKeyDown (key.ToString ().ToLowerInvariant ());
@@ -301,18 +290,9 @@ namespace UnityEngine
 			values [key] = value;
 		}
 
-		public static bool HasKey (string key)
-		{
-			return values.ContainsKey (key);
-		}
-
 		public static void DeleteAll ()
 		{
 			values.Clear ();
-		}
-
-		public static void Save ()
-		{
 		}
 	}
 

@@ -35,11 +35,6 @@ namespace UnityEngine
 			return a.x * b.x + a.y * b.y;
 		}
 
-		public static float Distance (Vector2 a, Vector2 b)
-		{
-			return (a - b).magnitude;
-		}
-
 		public static Vector2 operator + (Vector2 a, Vector2 b) { return new Vector2 (a.x + b.x, a.y + b.y); }
 		public static Vector2 operator - (Vector2 a, Vector2 b) { return new Vector2 (a.x - b.x, a.y - b.y); }
 		public static Vector2 operator - (Vector2 a) { return new Vector2 (-a.x, -a.y); }
@@ -74,11 +69,8 @@ namespace UnityEngine
 		public static Vector3 zero { get { return new Vector3 (0f, 0f, 0f); } }
 		public static Vector3 one { get { return new Vector3 (1f, 1f, 1f); } }
 		public static Vector3 forward { get { return new Vector3 (0f, 0f, 1f); } }
-		public static Vector3 back { get { return new Vector3 (0f, 0f, -1f); } }
 		public static Vector3 up { get { return new Vector3 (0f, 1f, 0f); } }
-		public static Vector3 down { get { return new Vector3 (0f, -1f, 0f); } }
 		public static Vector3 right { get { return new Vector3 (1f, 0f, 0f); } }
-		public static Vector3 left { get { return new Vector3 (-1f, 0f, 0f); } }
 
 		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
 		public float magnitude { get { return Mathf.Sqrt (sqrMagnitude); } }
@@ -345,10 +337,7 @@ namespace UnityEngine
 		}
 
 		public static Color white { get { return new Color (1f, 1f, 1f); } }
-		public static Color black { get { return new Color (0f, 0f, 0f); } }
-		public static Color red { get { return new Color (1f, 0f, 0f); } }
 		public static Color green { get { return new Color (0f, 1f, 0f); } }
-		public static Color clear { get { return new Color (0f, 0f, 0f, 0f); } }
 
 		public static bool operator == (Color x, Color y) { return Mathf.Abs (x.r - y.r) + Mathf.Abs (x.g - y.g) + Mathf.Abs (x.b - y.b) + Mathf.Abs (x.a - y.a) < 1e-5f; }
 		public static bool operator != (Color x, Color y) { return !(x == y); }

@@ -101,7 +101,6 @@ namespace UnityEngine
 
 		public Transform transform { get; private set; }
 		public string tag { get; set; } = "Untagged";
-		public int layer { get; set; }
 		public GameObject gameObject { get { return this; } }
 
 		public GameObject () : this ("New Game Object")
@@ -133,11 +132,6 @@ namespace UnityEngine
 				World.ActivationChanged (this, !was);
 		}
 
-		public bool CompareTag (string tag)
-		{
-			return this.tag == tag;
-		}
-
 		public T AddComponent<T> () where T : Component
 		{
 			return (T)AddComponent (typeof (T));
@@ -163,15 +157,6 @@ namespace UnityEngine
 				if (type.IsInstanceOfType (c) && !c.destroyed)
 					return c;
 			return null;
-		}
-
-		public T[] GetComponents<T> ()
-		{
-			var list = new List<T> ();
-			foreach (Component c in components)
-				if (c is T t && !c.destroyed)
-					list.Add (t);
-			return list.ToArray ();
 		}
 
 		public T GetComponentInChildren<T> ()
@@ -250,11 +235,6 @@ namespace UnityEngine
 			return gameObject.GetComponentInChildren<T> ();
 		}
 
-		public bool CompareTag (string tag)
-		{
-			return gameObject.tag == tag;
-		}
-
 		public void SendMessage (string methodName, object value = null)
 		{
 			gameObject.SendMessage (methodName, value);
@@ -312,11 +292,6 @@ namespace UnityEngine
 			World.Cancel (this, methodName);
 		}
 
-		public bool IsInvoking (string methodName)
-		{
-			return World.IsInvoking (this, methodName);
-		}
-
 		public Coroutine StartCoroutine (IEnumerator routine)
 		{
 			return World.StartCoroutine (this, routine);
@@ -346,7 +321,6 @@ namespace UnityEngine
 
 		public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
 		public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
-		public Vector3 localScale { get; set; } = Vector3.one;
 
 		public Vector3 position {
 			get { return parentTransform == null ? localPos : parentTransform.position + parentTransform.rotation * localPos; }
@@ -359,21 +333,11 @@ namespace UnityEngine
 		}
 
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler (value); } }
-		public Vector3 localEulerAngles { get { return localRot.eulerAngles; } set { localRot = Quaternion.Euler (value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public Transform parent { get { return parentTransform; } set { SetParent (value); } }
 
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-
-		public int childCount { get { return children.Count; } }
-
-		public Transform GetChild (int index)
-		{
-			return children [index];
-		}
 
 		// Keeps the world pose, as Unity does when a parent is set.
 		public void SetParent (Transform newParent)

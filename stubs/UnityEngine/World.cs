@@ -281,11 +281,6 @@ namespace UnityEngine
 			invokes.RemoveAll (p => p.target == (object)target && (method == null || p.method == method));
 		}
 
-		internal static bool IsInvoking (MonoBehaviour target, string method)
-		{
-			return invokes.Exists (p => p.target == (object)target && p.method == method);
-		}
-
 		static void RunInvokes ()
 		{
 			long last = order;
@@ -457,7 +452,7 @@ namespace UnityEngine
 
 		static GameObject Copy (GameObject source, Transform parent, Dictionary<Object, Object> map)
 		{
-			var go = new GameObject (source.name) { tag = source.tag, layer = source.layer };
+			var go = new GameObject (source.name) { tag = source.tag };
 			if (parent == null)
 				go.SetActive (false);
 			else {
@@ -466,7 +461,6 @@ namespace UnityEngine
 			}
 			go.transform.localPosition = source.transform.localPosition;
 			go.transform.localRotation = source.transform.localRotation;
-			go.transform.localScale = source.transform.localScale;
 			map [source] = go;
 			map [source.transform] = go.transform;
 			foreach (Component c in source.components)
