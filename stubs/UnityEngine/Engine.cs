@@ -59,7 +59,6 @@ namespace UnityEngine
 
 	public sealed class Coroutine : YieldInstruction
 	{
-		internal bool done;
 	}
 
 	public class AsyncOperation : YieldInstruction

@@ -84,11 +84,9 @@ namespace UnityEngine
 		class Routine
 		{
 			public MonoBehaviour owner;
-			public readonly Stack<IEnumerator> stack = new Stack<IEnumerator> ();
+			public IEnumerator routine;
 			public double resumeAt;
 			public int resumeFrame;
-			public Coroutine waitFor;
-			public Coroutine handle;
 		}
 
 		static readonly List<GameObject> objects = new List<GameObject> ();
@@ -259,9 +257,7 @@ namespace UnityEngine
 		static void Run (object target, MethodInfo m, object[] args)
 		{
 			try {
-				object result = m.Invoke (target, args);
-				if (result is IEnumerator routine && target is MonoBehaviour mb && (m.Name == "Start" || m.Name.StartsWith ("On")))
-					StartCoroutine (mb, routine);
+				m.Invoke (target, args);
 			} catch (TargetInvocationException e) {
 				Debug.LogException (e.InnerException);
 			}
@@ -306,66 +302,45 @@ namespace UnityEngine
 		{
 			if (routine == null)
 				return null;
-			var r = new Routine { owner = owner, handle = new Coroutine () };
-			r.stack.Push (routine);
+			var r = new Routine { owner = owner, routine = routine };
 			routines.Add (r);
 			Step (r);
-			return r.handle;
+			return new Coroutine ();
 		}
 
 		internal static void StopCoroutines (MonoBehaviour owner)
 		{
-			foreach (Routine r in routines.FindAll (r => r.owner == (object)owner))
-				Finish (r);
-		}
-
-		static void Finish (Routine r)
-		{
-			routines.Remove (r);
-			r.handle.done = true;
+			routines.RemoveAll (r => r.owner == (object)owner);
 		}
 
 		static void RunRoutines ()
 		{
 			foreach (Routine r in routines.ToArray ())
 				if (routines.Contains (r) && !r.owner.destroyed && r.owner.gameObject.activeInHierarchy
-				    && frame >= r.resumeFrame && Time.timeExact + Epsilon >= r.resumeAt && (r.waitFor == null || r.waitFor.done))
+				    && frame >= r.resumeFrame && Time.timeExact + Epsilon >= r.resumeAt)
 					Step (r);
 		}
 
+		// The scripts yield null (the next frame) or WaitForSeconds (scaled time).
 		static void Step (Routine r)
 		{
-			while (true) {
-				bool more;
-				try {
-					more = r.stack.Peek ().MoveNext ();
-				} catch (Exception e) {
-					Debug.LogException (e);
-					Finish (r);
-					return;
-				}
-				if (!more) {
-					r.stack.Pop ();
-					if (r.stack.Count == 0) {
-						Finish (r);
-						return;
-					}
-					continue;
-				}
-				object current = r.stack.Peek ().Current;
-				r.waitFor = null;
+			bool more;
+			try {
+				more = r.routine.MoveNext ();
+			} catch (Exception e) {
+				Debug.LogException (e);
+				more = false;
+			}
+			if (!more) {
+				routines.Remove (r);
+				return;
+			}
+			if (r.routine.Current is WaitForSeconds w) {
+				r.resumeAt = Time.timeExact + w.seconds;
+				r.resumeFrame = 0;
+			} else {
 				r.resumeAt = 0;
 				r.resumeFrame = frame + 1;
-				if (current is WaitForSeconds w) {
-					r.resumeAt = Time.timeExact + w.seconds;
-					r.resumeFrame = 0;
-				} else if (current is Coroutine c)
-					r.waitFor = c;
-				else if (current is IEnumerator nested) {
-					r.stack.Push (nested);
-					continue;
-				}
-				return;
 			}
 		}
 
