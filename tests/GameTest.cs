@@ -55,6 +55,14 @@ public abstract class GameTest
 		return script;
 	}
 
+	/// <summary>Presses a key for one frame and lets it go the next, so a following press is a new one.</summary>
+	protected static void Press (string key)
+	{
+		Host.PressKey (key);
+		Host.Frame ();
+		Host.Frame ();
+	}
+
 	/// <summary>What the action printed to standard output.</summary>
 	protected static string Printed (Action action)
 	{

@@ -28,13 +28,6 @@ public class MenuTests : GameTest
 		return m;
 	}
 
-	static void Escape ()
-	{
-		Host.PressKey ("escape");
-		Host.Frame ();
-		Host.Frame ();
-	}
-
 	static float Volume (GameObject go)
 	{
 		return go.GetComponent<AudioSource> ().volume;
@@ -70,7 +63,7 @@ public class MenuTests : GameTest
 		m.SettingBtnClick ();
 		Assert.True (m.settingGO.activeSelf);
 		Assert.False (m.title.activeSelf);
-		Escape ();
+		Press ("escape");
 		Assert.False (m.settingGO.activeSelf);
 		Assert.True (m.title.activeSelf && m.menuButtonGm.activeSelf);
 	}
@@ -97,7 +90,7 @@ public class MenuTests : GameTest
 		Assert.False (m.purchasebtn2.activeSelf);
 
 		// Escape in the shop goes back to the title, which still knows gun 2 is bought.
-		Escape ();
+		Press ("escape");
 		Assert.True (m.title.activeSelf);
 		Assert.False (m.shopManagerGm.activeSelf);
 		Assert.True (m.nextbtn2.activeSelf);
@@ -121,7 +114,7 @@ public class MenuTests : GameTest
 		Assert.Equal (1f, m.notenoughmoney.color.a);
 
 		// Escape closes only the in-app panel and hides the message.
-		Escape ();
+		Press ("escape");
 		Assert.False (m.inAppGO.activeSelf);
 		Assert.Equal (0f, m.notenoughmoney.color.a);
 		Assert.True (m.shopManagerGm.activeSelf);
@@ -187,11 +180,11 @@ public class MenuTests : GameTest
 		Host.Run (3.1f);
 		m.startwriting ();
 		Host.Frame ();
-		Escape ();
+		Press ("escape");
 		Assert.True (m.Mission1DetailGM.activeSelf);
 		Host.Run (0.5f);
 		Assert.Equal ("Hold", m.AllText.text);
-		Escape ();
+		Press ("escape");
 		Assert.False (m.Mission1DetailGM.activeSelf || m.playbtn1.activeSelf);
 		Assert.Equal ("", m.AllText.text);
 		Assert.Equal (65f, m.firstCamera.GetComponent<Camera> ().fieldOfView);
@@ -220,7 +213,7 @@ public class MenuTests : GameTest
 		menu m = Scene ();
 		Host.Frame ();
 		m.menustartbtn ();
-		Escape ();
+		Press ("escape");
 		Host.Run (0.9f);
 		Assert.False (m.shopManagerGm.activeSelf);
 		Host.Run (0.2f);
@@ -234,13 +227,13 @@ public class MenuTests : GameTest
 	{
 		menu m = Scene ();
 		Host.Frame ();
-		Escape ();
+		Press ("escape");
 		Assert.True (m.quitGO.activeSelf);
 		Assert.False (m.cash.activeSelf || m.title.activeSelf || m.shopbtn.activeSelf);
 		m.nobtnclick ();
 		Assert.False (m.quitGO.activeSelf);
 		Assert.True (m.cash.activeSelf && m.title.activeSelf && m.shopbtn.activeSelf);
-		Escape ();
+		Press ("escape");
 		Assert.True (m.quitGO.activeSelf);
 		Assert.False (m.cash.activeSelf);
 		m.nobtnclick ();

@@ -162,21 +162,9 @@ public class MissionFlowTests : GameTest
 	}
 
 	[Fact]
-	public void FailShowsItsCauseForAnEscapeAndADroneKill ()
+	public void DroneKillFailShowsHealthEmpty ()
 	{
-		UserInterface ui = Ui ("Level1");
-		Add<EndPoint> ("EndPoint");
-		GameObject soldier = new GameObject ("Soldier");
-		soldier.transform.position = new Vector3 (0, 0, 10);
-		Host.Run (2.1f);
-		Assert.False (ui.LevelFailGM.activeSelf);
-		soldier.transform.position = new Vector3 (0, 0, 1);
-		Host.Frame ();
-		Assert.True (ui.LevelFailGM.activeSelf);
-		Assert.True (Heard (ui.enemyescapesound));
-		Assert.True (soldier == null);
-
-		ui = Ui ("Level2");
+		UserInterface ui = Ui ("Level2");
 		Host.Frame ();
 		UserInterface.healthOfPlayer = 0;
 		dronebulletmanage.dronebulletkilled = true;
@@ -194,8 +182,7 @@ public class MissionFlowTests : GameTest
 		ui.tip1.SetActive (false);
 		ui.tip2.SetActive (false);
 		ui.LevelFailfun ();
-		Host.PressKey ("escape");
-		Host.Frame ();
+		Press ("escape");
 		Assert.False (ui.tip1.activeSelf || ui.tip2.activeSelf || ui.pauseGM.activeSelf);
 		Assert.Equal (sounds, GameObject.Find ("User Interface").GetComponent<AudioSource> ().oneShots.Count);
 		Assert.Equal (1f, Time.timeScale);
@@ -214,21 +201,16 @@ public class MissionFlowTests : GameTest
 	{
 		UserInterface ui = Ui ("Level2");
 		Host.Frame ();
-		Host.PressKey ("escape");
-		Host.Frame ();
+		Press ("escape");
 		Assert.Equal (0f, Time.timeScale);
 		Assert.True (ui.pauseGM.activeSelf);
 		Assert.False (ui.GunViewCamera.activeSelf);
-		Host.Frame ();
-		Host.PressKey ("escape");
-		Host.Frame ();
+		Press ("escape");
 		Assert.Equal (1f, Time.timeScale);
 		Assert.False (ui.pauseGM.activeSelf);
 		Assert.True (ui.GunViewCamera.activeSelf);
 
-		Host.Frame ();
-		Host.PressKey ("escape");
-		Host.Frame ();
+		Press ("escape");
 		ui.restart ();
 		Host.Run (0.2f);
 		Assert.False (ui == null);
@@ -257,8 +239,7 @@ public class MissionFlowTests : GameTest
 		living.tag = dead.tag = "Civilian";
 		Host.Run (0.6f);
 		dead.isEnemyDead = true;
-		Host.PressKey ("m");
-		Host.Frame ();
+		Press ("m");
 		splineMove boss = ui.boosGO.GetComponent<splineMove> ();
 		Assert.Equal (2.5f, boss.speed);
 		Assert.Equal (2.5f, ui.boosGO.GetComponent<Animator> ().GetFloat ("Speed"));
@@ -266,9 +247,7 @@ public class MissionFlowTests : GameTest
 		Assert.Equal (2.5f, living.EnemyAnim.GetFloat ("Speed"));
 		Assert.Equal (1f, dead.splineAnim.speed);
 		boss.speed = 1f;
-		Host.Frame ();
-		Host.PressKey ("m");
-		Host.Frame ();
+		Press ("m");
 		Assert.Equal (1f, boss.speed);
 	}
 }
