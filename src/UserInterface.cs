@@ -117,6 +117,9 @@ public class UserInterface : MonoBehaviour {
 		level5complete = false;
 		level6complete = false;
 		Hit_Body.civiliankillsound = false;
+		Hit_Head.civiliankillsound = false;
+		dronebulletmanage.dronebulletkilled = false;
+		checkentlevelfive.touchbody = false;
 		counterbool = false;
 		Hit_Normal.attackoncar = false;
 		pauseBool = false;
@@ -272,9 +275,9 @@ public class UserInterface : MonoBehaviour {
 
 			sound.PlayOneShot (missionfailsound);
 		
-			// With touchbody set the message is target escape, except on Level3 with a dead
-			// civilian; otherwise a civilian kill is shown.
-			if (checkentlevelfive.touchbody) {
+			// With touchbody set or the target escaped at the end point the message is target
+			// escape, except on Level3 with a dead civilian; otherwise a civilian kill is shown.
+			if (checkentlevelfive.touchbody || EndPoint.enemyescape) {
 				if(Application.loadedLevelName.ToString().Equals("Level3"))
 				{
 					if(!AttackOnCivilian.instance.deadbool)

@@ -7,7 +7,7 @@ public class dronebulletmanage : MonoBehaviour {
 	public float projectileSpeed = 100f;
 				
 	/// <summary>
-	/// Static, so the value carries over between bullets and scenes.
+	/// Static, so the value carries over between bullets; UserInterface.Start clears it for each mission.
 	/// </summary>
 	public static bool  dronebulletkilled;
 	/// <summary>

@@ -241,8 +241,8 @@ public class EnemyTests : GameTest
 		Assert.False (ui.LevelFailGM.activeSelf);
 		soldier.transform.position = new Vector3 (0, 0, 1.9f);
 		Host.Frame ();
-		Assert.True (ui.LevelFailGM.activeSelf);
-		Assert.False (soldier);
+		Assert.True (ui.LevelFailGM.activeSelf && ui.targetEscape.activeSelf);
+		Assert.False (soldier || ui.civiliankilled.activeSelf);
 
 		Host.Reset ("Level2");
 		Ui ();

@@ -162,7 +162,7 @@ public class MissionFlowTests : GameTest
 	}
 
 	[Fact]
-	public void DroneKillFailShowsHealthEmpty ()
+	public void DroneKillFailShowsHealthEmptyUntilTheNextMission ()
 	{
 		UserInterface ui = Ui ("Level2");
 		Host.Frame ();
@@ -170,6 +170,11 @@ public class MissionFlowTests : GameTest
 		dronebulletmanage.dronebulletkilled = true;
 		ui.LevelFailfun ();
 		Assert.True (ui.healthEmpty.activeSelf && ui.blood.activeSelf);
+
+		ui = Ui ("Level2");
+		Host.Frame ();
+		ui.LevelFailfun ();
+		Assert.True (ui.civiliankilled.activeSelf && !ui.healthEmpty.activeSelf);
 	}
 
 	[Fact]
