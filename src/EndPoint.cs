@@ -30,11 +30,12 @@ public class EndPoint : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		// This condition is always true, so only levelFailBool controls the check.
+		// This condition is always true, so only levelFailBool and a pending missionFail control
+		// the check.
 		if(UserInterface.levelCompBool || !UserInterface.levelCompBool)
 		{
 		
-		if(!UserInterface.levelFailBool)
+		if(!UserInterface.levelFailBool && !IsInvoking("missionFail"))
 		{
 
 			if(Application.loadedLevelName.ToString().Equals("Level1"))
@@ -71,8 +72,8 @@ public class EndPoint : MonoBehaviour
 						enemyescape=true;
 						
 						
-						// In the other levels the fail is delayed, and the check keeps passing in
-						// later frames, so several missionFail calls can stack up.
+						// In the other levels the fail is delayed; while one missionFail is pending
+						// the check waits, and it schedules again if that one was held back.
 						Invoke("missionFail",2f);
 						
 					

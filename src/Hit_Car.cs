@@ -45,7 +45,7 @@ public class Hit_Car : AS_BulletHiter
 		obj1= GameObject.Find ("User Interface").GetComponent<UserInterface> ();
 		attackoncar=true;
 			base.OnHit(hit, bullet);
-		Destroy (GameObject.FindWithTag ("Bullet"));
+		Destroy (bullet.gameObject);
         
 	}
 

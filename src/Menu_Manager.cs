@@ -619,6 +619,8 @@ public class Menu_Manager : MonoBehaviour
 			bG_Image.gameObject.GetComponent<Image> ().fillAmount = 0;
 			lvls_Detail.SetActive (false);
 			unLockMsg.gameObject.SetActive (false);
+			soundImage.gameObject.SetActive (true);
+			musicImage.gameObject.SetActive (true);
 		} 
 		else if(home_ScreenBool == false && quit_Bool==false && gun_SelectionBool==true ){
 			cash.SetActive (false);
@@ -923,7 +925,7 @@ public class Menu_Manager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Moves to the previous mission while level_Index is at least 1. Unlike OnSwipeLeft, it leaves
+	/// Moves to the previous mission while level_Index is above 1. Unlike OnSwipeLeft, it leaves
 	/// the lock icons as they are and toggles only the Start button.
 	/// </summary>
 	public void OnSwipeRight ()
@@ -934,7 +936,7 @@ public class Menu_Manager : MonoBehaviour
 		UserInterface.level4complete = false;
 		UserInterface.level5complete = false;
 		UserInterface.level6complete = false;
-		if(level_Index>=1){
+		if(level_Index>1){
 			
 			AudioSource.PlayClipAtPoint (swipeSound, Camera.main.transform.position, PlayerPrefs.GetFloat ("sound"));
 			level_Index -= 1;

@@ -31,9 +31,7 @@ public class RocketLauncher : MonoBehaviour {
 					gameObject.GetComponent<AudioSource>().enabled=true;
 
 				transform.LookAt (GameObject.Find ("hummerchild").transform);
-				// The force is scaled by the frame time of this single call, so launch strength
-				// varies with frame rate.
-				gameObject.GetComponent<Rigidbody>().AddForce(transform.forward *25000*Time.deltaTime);
+				gameObject.GetComponent<Rigidbody>().AddForce(transform.forward *25000);
 			}
 
 			public void sparkAoC(){					

@@ -335,7 +335,9 @@ public class UserInterface : MonoBehaviour {
 		
 		LevelFailGM.SetActive (true);
 		print ("Off Camera Gere ");
-		GameObject.FindWithTag ("gun").SetActive (false);
+		if (GameObject.FindWithTag ("gun")) {
+			GameObject.FindWithTag ("gun").SetActive (false);
+		}
 
 		if (tips == 1) {
 			tip1.SetActive (true);
@@ -361,7 +363,7 @@ public class UserInterface : MonoBehaviour {
 		// Set before the delay so LevelFailfun, which checks levelCompBool, cannot show a fail
 		// screen while completion is pending.
 		levelCompBool = true;
-		if (!levelFailBool || !pauseBool) {
+		if (!levelFailBool && !pauseBool) {
 				pausebtn.SetActive(false);
 				sound.PlayOneShot (missioncompsound);
 		
@@ -677,7 +679,7 @@ public class UserInterface : MonoBehaviour {
 					CivilianSplineGo[i].enabled  = true;
 						}
 
-				if(!civilianHitBodyGo[i].isEnemyDead)
+				if(!civilianHitBodyGo[i] || !civilianHitBodyGo[i].isEnemyDead)
 				{
 					print ("Civilain Caution");
 				CivilianSplineGo[i].ChangeSpeed(2.5f);

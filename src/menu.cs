@@ -198,8 +198,7 @@ public class menu : MonoBehaviour
     }
     /// <summary>
     /// Types one character per letterPause seconds. Characters are added only while
-    /// missionDetailDialog is true, so closing the briefing stops new text from appearing, although
-    /// the loop keeps running until the message ends.
+    /// missionDetailDialog is true; closing the briefing stops the typing.
     /// </summary>
     IEnumerator TypeText()
     {
@@ -1933,6 +1932,7 @@ public class menu : MonoBehaviour
 		comingsoon.SetActive (false);
         playbtn1.SetActive(false);
         qwe = 0;
+        StopAllCoroutines();
         AllText.text = string.Empty;
         message = string.Empty;
         StartCoroutine(TypeText());

@@ -321,6 +321,7 @@ public class EnemyTests : GameTest
 		Host.Run (0.2f);
 		Assert.True (audio.enabled);
 		Assert.True (body.velocity.x > 0 && body.velocity.normalized == Vector3.right);
+		Assert.Equal (25000f, body.velocity.magnitude, 1f);
 		rocket.SendMessage ("OnTriggerEnter", Part ("Engine", "Eng"));
 		Assert.False (audio.enabled);
 		Assert.Null (vam.transform.parent);

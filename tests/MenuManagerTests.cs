@@ -148,7 +148,7 @@ public class MenuManagerTests : GameTest
 	}
 
 	[Fact]
-	public void MouseSwipesMoveThePickerAndTheDelayedLoadUsesTheSavedLevel ()
+	public void MouseSwipesMoveThePickerBackClosesItAndTheDelayedLoadUsesTheSavedLevel ()
 	{
 		Menu_Manager menu = Menu ();
 		menu.missionss ();
@@ -164,6 +164,10 @@ public class MenuManagerTests : GameTest
 		Host.SetMouse (new Vector3 (800, 300), false);
 		Host.Frame ();
 		Assert.True (menu.lvl_1_Detail.activeSelf);
+		Assert.False (menu.soundImage.gameObject.activeSelf);
+		Press ("escape");
+		Assert.True (menu.MenuGO.activeSelf);
+		Assert.True (menu.soundImage.gameObject.activeSelf && menu.musicImage.gameObject.activeSelf);
 		menu.qwe = "5";
 		menu.delaylevelLoad ();
 		Host.Frame ();

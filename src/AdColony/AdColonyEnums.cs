@@ -71,10 +71,7 @@ namespace AdColony
         None = 0,
         Badge = 1,
         Sound = 2,
-        /// <summary>
-        /// Alert is 3, the same bits as Badge | Sound, so a mask holding both also tests as Alert.
-        /// </summary>
-        Alert = 3
+        Alert = 4
     }
 
     /// <summary>

@@ -282,6 +282,11 @@ namespace UnityEngine
 			World.Schedule (this, methodName, time, repeatRate);
 		}
 
+		public bool IsInvoking (string methodName)
+		{
+			return World.IsInvoking (this, methodName);
+		}
+
 		public void CancelInvoke ()
 		{
 			World.Cancel (this, null);

@@ -272,6 +272,11 @@ namespace UnityEngine
 			invokes.Add (new Pending { target = target, method = method, due = Time.timeExact + delay, repeat = repeat, order = order++ });
 		}
 
+		internal static bool IsInvoking (MonoBehaviour target, string method)
+		{
+			return invokes.Exists (p => p.target == (object)target && p.method == method);
+		}
+
 		internal static void Cancel (MonoBehaviour target, string method)
 		{
 			invokes.RemoveAll (p => p.target == (object)target && (method == null || p.method == method));
