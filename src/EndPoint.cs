@@ -38,7 +38,7 @@ public class EndPoint : MonoBehaviour
 		if(!UserInterface.levelFailBool && !IsInvoking("missionFail"))
 		{
 
-			if(Application.loadedLevelName.ToString().Equals("Level1"))
+			if(Application.loadedLevelName.Equals("Level1"))
 			{
 		if (GameObject.Find ("Soldier") != null) {
 			// Level1 fails at once and removes the Soldier, and the flag set below stops any
@@ -62,7 +62,7 @@ public class EndPoint : MonoBehaviour
 
 
 		
-			}else if(Application.loadedLevelName.ToString().Equals("Level2"))
+			}else if(Application.loadedLevelName.Equals("Level2"))
 			{
 
 				if(GameObject.Find("Driver")!=null)
@@ -82,7 +82,7 @@ public class EndPoint : MonoBehaviour
 					
 					
 				}
-			}else if(Application.loadedLevelName.ToString().Equals("Level3"))
+			}else if(Application.loadedLevelName.Equals("Level3"))
 			{
 				
 				if(GameObject.Find("Driver")!=null)
@@ -100,7 +100,7 @@ public class EndPoint : MonoBehaviour
 					
 					
 				}
-			}else if(Application.loadedLevelName.ToString().Equals("Level4"))
+			}else if(Application.loadedLevelName.Equals("Level4"))
 			{
 				if(GameObject.Find("AatankWadi_1")!=null)
 				{
@@ -134,7 +134,7 @@ public class EndPoint : MonoBehaviour
 					
 					
 				}
-			}else if(Application.loadedLevelName.ToString().Equals("Level5"))
+			}else if(Application.loadedLevelName.Equals("Level5"))
 			{
 				if(GameObject.Find("Front_Back")!=null)
 				{
@@ -154,7 +154,7 @@ public class EndPoint : MonoBehaviour
 				
 				
 				
-			}else if(Application.loadedLevelName.ToString().Equals("Level6"))
+			}else if(Application.loadedLevelName.Equals("Level6"))
 			{
 				
 				if(GameObject.Find("Lv6_Officer")!=null)

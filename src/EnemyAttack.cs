@@ -24,13 +24,13 @@ public class EnemyAttack : MonoBehaviour {
 		if(!Attack)
 		{
 			
-			Invoke("fire",(float)timeAttack);
+			Invoke("fire",timeAttack);
 			
 		}
 
 		anim = gameObject.GetComponent<Animation>();
 		MFlash.SetActive(false);
-		if(Application.loadedLevelName.ToString().Equals("Level4"))
+		if(Application.loadedLevelName.Equals("Level4"))
 		{
 			if(!this.gameObject.GetComponent<Hit_Body>().isEnemyDead)
 			{
@@ -83,7 +83,7 @@ public class EnemyAttack : MonoBehaviour {
 
 			if(GameObject.FindGameObjectWithTag("Player")!=null)
 			{
-				transform.LookAt(GameObject.FindGameObjectWithTag("Player").gameObject.transform);
+				transform.LookAt(GameObject.FindGameObjectWithTag("Player").transform);
 			}
 			Invoke("fire",FireFunRate);
 
@@ -102,7 +102,7 @@ public class EnemyAttack : MonoBehaviour {
 		{
 			if(GameObject.FindGameObjectWithTag("Player")!=null)
 			{
-				transform.LookAt(GameObject.FindGameObjectWithTag("Player").gameObject.transform);
+				transform.LookAt(GameObject.FindGameObjectWithTag("Player").transform);
 			}
 			// The bullet appears fireRate seconds after the shooting animation starts, so it lines
 			// up with the shot.

@@ -77,7 +77,7 @@ public class Hit_Body : AS_BulletHiter
                 player = player.GetComponent<smoothlookAtCS> ().target;
                            // Points the action camera at the Bip001 bone under this object's root.
                            if (gameObject.transform.root.FindChild ("Bip001")) {
-                           		GameObject.FindGameObjectWithTag ("myActionCam").GetComponent<smoothlookAtCS> ().target = gameObject.transform.root.FindChild ("Bip001").transform; 
+                           		GameObject.FindGameObjectWithTag ("myActionCam").GetComponent<smoothlookAtCS> ().target = gameObject.transform.root.FindChild ("Bip001"); 
                            }
         	}
                 

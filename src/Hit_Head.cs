@@ -17,7 +17,7 @@ public class Hit_Head : AS_BulletHiter
 				base.OnHit (hit, bullet);
 				Destroy (GameObject.FindWithTag ("Bullet"));
                 // Every scene except Level3 fails after a head hit.
-                if (!Application.loadedLevelName.ToString().Equals("Level3")) {
+                if (!Application.loadedLevelName.Equals("Level3")) {
                     obj1.LevelFailDelayFuntwo();
                 }
 		}

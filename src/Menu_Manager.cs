@@ -1076,7 +1076,7 @@ public class Menu_Manager : MonoBehaviour
 			missionSelectionBool = false;
 			gun_SelectionBool = true;
 			MenuGO.SetActive (false);
-			if (GunHanddle.gunnumber.ToString () == "0") {
+			if (GunHanddle.gunnumber == 0) {
 				GunHanddle.gunnumber = 0;
 				gun_Status_Buy.SetActive (false);
 				gun_Status_Select.SetActive (true);

@@ -162,7 +162,7 @@ public class UserInterface : MonoBehaviour {
 		// at step 100 it needs 50 frames to reach 5000.
 		if (counterbool) {	
 
-			if(!Application.loadedLevelName.ToString().Equals("Level6"))
+			if(!Application.loadedLevelName.Equals("Level6"))
 			{
 			if(counter<1000)
 			{			
@@ -172,7 +172,7 @@ public class UserInterface : MonoBehaviour {
 			}
 
 
-		   if(Application.loadedLevelName.ToString().Equals("Level6"))
+		   if(Application.loadedLevelName.Equals("Level6"))
 			{
 				if(counter<5000)
 				{			
@@ -256,7 +256,7 @@ public class UserInterface : MonoBehaviour {
 		// Start.
 		if (!levelFailBool && !levelCompBool) {
 		
-			if(Application.loadedLevelName.ToString().Equals("Level3"))
+			if(Application.loadedLevelName.Equals("Level3"))
 			{
 			Caution();
 			}
@@ -278,7 +278,7 @@ public class UserInterface : MonoBehaviour {
 			// With touchbody set or the target escaped at the end point the message is target
 			// escape, except on Level3 with a dead civilian; otherwise a civilian kill is shown.
 			if (checkentlevelfive.touchbody || EndPoint.enemyescape) {
-				if(Application.loadedLevelName.ToString().Equals("Level3"))
+				if(Application.loadedLevelName.Equals("Level3"))
 				{
 					if(!AttackOnCivilian.instance.deadbool)
 					{									
@@ -368,11 +368,11 @@ public class UserInterface : MonoBehaviour {
 				sound.PlayOneShot (missioncompsound);
 		
 		// Level4 waits 2 s before the complete screen; other levels wait 1 s.
-		if(!Application.loadedLevelName.ToString().Equals("Level4")){
+		if(!Application.loadedLevelName.Equals("Level4")){
 		Invoke ("LevelComFun", 1);
 						}
 
-		if(Application.loadedLevelName.ToString().Equals("Level4")){
+		if(Application.loadedLevelName.Equals("Level4")){
 				Invoke ("LevelComFun", 2);
 						}
 
@@ -420,7 +420,7 @@ public class UserInterface : MonoBehaviour {
 
 		print ("score COde will be Optimize" + score);
 	
-		if(Application.loadedLevelName.ToString().Equals("Level1") && score == 1000)
+		if(Application.loadedLevelName.Equals("Level1") && score == 1000)
 		{
 			// Only Level1 delays completion, by 3 s; its unlock below is saved at once.
 			Invoke("LevelComDelayFun",3);
@@ -432,7 +432,7 @@ public class UserInterface : MonoBehaviour {
 			counterPlus = 25;
 		}
 
-		if(Application.loadedLevelName.ToString().Equals("Level2") && score == 1000)
+		if(Application.loadedLevelName.Equals("Level2") && score == 1000)
 		{
 			LevelComDelayFun();
 
@@ -443,7 +443,7 @@ public class UserInterface : MonoBehaviour {
 			Menu_Manager.missionSelectionBool = false;
 		}
 
-		if(Application.loadedLevelName.ToString().Equals("Level3") && score == 1000)
+		if(Application.loadedLevelName.Equals("Level3") && score == 1000)
 		{
 			// A civilian killed on Level3 turns the scoring shot into a fail.
 			if(!AttackOnCivilian.instance.deadbool)
@@ -465,7 +465,7 @@ public class UserInterface : MonoBehaviour {
 			}
 		}
 
-		if(Application.loadedLevelName.ToString().Equals("Level4") && score == 1000)
+		if(Application.loadedLevelName.Equals("Level4") && score == 1000)
 		{
 			LevelComDelayFun();
 
@@ -476,7 +476,7 @@ public class UserInterface : MonoBehaviour {
 			Menu_Manager.missionSelectionBool = false;
 		}
 
-		if(Application.loadedLevelName.ToString().Equals("Level5") && score == 1000){
+		if(Application.loadedLevelName.Equals("Level5") && score == 1000){
 			
 			PlayerPrefs.SetInt("Level6Lock",1);
 			LevelComDelayFun();
@@ -486,7 +486,7 @@ public class UserInterface : MonoBehaviour {
 			level5complete = true;
 		}
 
-		if(Application.loadedLevelName.ToString().Equals("Level6")  && score == 5000)
+		if(Application.loadedLevelName.Equals("Level6")  && score == 5000)
 		{
 			LevelComDelayFun();
 			

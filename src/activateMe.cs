@@ -12,7 +12,7 @@ public class activateMe : MonoBehaviour {
 	/// </summary>
 	public void av()
 	{
-		(GetComponentInChildren<Projector>() as Projector).enabled = true;
+		GetComponentInChildren<Projector>().enabled = true;
 		
 
 	}

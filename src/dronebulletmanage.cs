@@ -63,23 +63,23 @@ public class dronebulletmanage : MonoBehaviour {
 				if (GameObject.FindGameObjectWithTag ("myActionCam") == null) {									
 					// Damage per hit by scene: Level1 and Level3 lose 3, Level4 and Level5 lose 2,
 					// Level2 loses 1. No damage is taken while a myActionCam object exists.
-					if (Application.loadedLevelName.ToString ().Equals ("Level1")) { 										
+					if (Application.loadedLevelName.Equals ("Level1")) { 										
 						UserInterface.healthOfPlayer -= 3; 
 						DisableBlood.blood = true;
 					}
-					if (Application.loadedLevelName.ToString ().Equals ("Level2")) { 														
+					if (Application.loadedLevelName.Equals ("Level2")) { 														
 						UserInterface.healthOfPlayer--;
 						DisableBlood.blood = true;
 					}	
-					if (Application.loadedLevelName.ToString ().Equals ("Level3")) { 															
+					if (Application.loadedLevelName.Equals ("Level3")) { 															
 						UserInterface.healthOfPlayer -= 3;
 						DisableBlood.blood = true;
 					}	
-					if (Application.loadedLevelName.ToString ().Equals ("Level4")) { 															
+					if (Application.loadedLevelName.Equals ("Level4")) { 															
 						UserInterface.healthOfPlayer -= 2;	
 						DisableBlood.blood = true;
 					}	
-					if (Application.loadedLevelName.ToString ().Equals ("Level5")) { 															
+					if (Application.loadedLevelName.Equals ("Level5")) { 															
 						UserInterface.healthOfPlayer -= 2;			
 						DisableBlood.blood = true;
 					}

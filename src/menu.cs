@@ -214,7 +214,7 @@ public class menu : MonoBehaviour
             // the full message. Escape is ignored while animationRun is true, so the briefing
             // cannot be closed mid-typing. The check relies on AllText being emptied before typing
             // starts.
-            if (AllText.text == message.ToString())
+            if (AllText.text == message)
             {
                 animationRun = false;
                 playbtn1.SetActive(true);
@@ -250,7 +250,7 @@ public class menu : MonoBehaviour
     /// </summary>
     public void HideCashMessage()
     {
-        notenoughmoney = notenoughmoney.GetComponent<UnityEngine.UI.Text>();
+        notenoughmoney = notenoughmoney.GetComponent<Text>();
         Color tempColor = notenoughmoney.color;
         tempColor.a = 0f;
         notenoughmoney.color = tempColor;
@@ -260,7 +260,7 @@ public class menu : MonoBehaviour
     }
     public void ShowCashMessage()
     {
-        notenoughmoney = notenoughmoney.GetComponent<UnityEngine.UI.Text>();
+        notenoughmoney = notenoughmoney.GetComponent<Text>();
         Color tempColor = notenoughmoney.color;
         tempColor.a = 1f;
         notenoughmoney.color = tempColor;
@@ -285,7 +285,7 @@ public class menu : MonoBehaviour
             // changed.
             if (purchase >= 3000)
             {
-                purchase = (purchase - 3000);
+                purchase = purchase - 3000;
                 // The new balance is saved before the unlock flag. Each unlock is stored as the
                 // key "unlockgunN" set to 1, and both Start and the gun detail handlers read it to
                 // choose between the buy and next buttons.
@@ -319,7 +319,7 @@ public class menu : MonoBehaviour
         {
             if (purchase >= 7000)
             {
-                purchase = (purchase - 7000);
+                purchase = purchase - 7000;
                 PlayerPrefs.SetInt("totalcash", purchase);
                 PlayerPrefs.SetInt("unlockgun2", 1);
                 purchasebtn2.SetActive(false);
@@ -348,7 +348,7 @@ public class menu : MonoBehaviour
         {
             if (purchase >= 12000)
             {
-                purchase = (purchase - 12000);
+                purchase = purchase - 12000;
                 PlayerPrefs.SetInt("totalcash", purchase);
                 PlayerPrefs.SetInt("unlockgun3", 1);
                 purchasebtn3.SetActive(false);
@@ -377,7 +377,7 @@ public class menu : MonoBehaviour
         {
             if (purchase >= 22000)
             {
-                purchase = (purchase - 22000);
+                purchase = purchase - 22000;
                 PlayerPrefs.SetInt("totalcash", purchase);
                 PlayerPrefs.SetInt("unlockgun4", 1);
                 purchasebtn4.SetActive(false);
@@ -396,7 +396,7 @@ public class menu : MonoBehaviour
         {
             if (purchase >= 35000)
             {
-                purchase = (purchase - 35000);
+                purchase = purchase - 35000;
                 PlayerPrefs.SetInt("totalcash", purchase);
                 PlayerPrefs.SetInt("unlockgun5", 1);
                 purchasebtn5.SetActive(false);
@@ -874,9 +874,9 @@ public class menu : MonoBehaviour
         // a time, as set in Start.
         if (level1rotatbool == true)
         {
-            L1.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            L11.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            level1rotat.GetComponent<UnityEngine.UI.Image>().color = Color.green;
+            L1.GetComponent<Image>().color = Color.green;
+            L11.GetComponent<Image>().color = Color.green;
+            level1rotat.GetComponent<Image>().color = Color.green;
             level1rotat.transform.Rotate(0, 0, 25 * Time.deltaTime);
 
 
@@ -885,21 +885,21 @@ public class menu : MonoBehaviour
 
         if (level2rotatbool == true)
         {
-            L2.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            L22.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            level2rotat.GetComponent<UnityEngine.UI.Image>().color = Color.green;
+            L2.GetComponent<Image>().color = Color.green;
+            L22.GetComponent<Image>().color = Color.green;
+            level2rotat.GetComponent<Image>().color = Color.green;
             level1rotat.transform.Rotate(0, 0, 0);
             level2rotat.transform.Rotate(0, 0, 25 * Time.deltaTime);
 
         }
         if (level3rotatbool == true)
         {
-            L2.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            L22.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            level2rotat.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            L3.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            L33.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            level3rotat.GetComponent<UnityEngine.UI.Image>().color = Color.green;
+            L2.GetComponent<Image>().color = Color.green;
+            L22.GetComponent<Image>().color = Color.green;
+            level2rotat.GetComponent<Image>().color = Color.green;
+            L3.GetComponent<Image>().color = Color.green;
+            L33.GetComponent<Image>().color = Color.green;
+            level3rotat.GetComponent<Image>().color = Color.green;
             level1rotat.transform.Rotate(0, 0, 0);
             level2rotat.transform.Rotate(0, 0, 0);
             level3rotat.transform.Rotate(0, 0, 25 * Time.deltaTime);
@@ -907,16 +907,16 @@ public class menu : MonoBehaviour
         }
         if (level4rotatbool == true)
         {
-            L2.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            L22.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            level2rotat.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            L3.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            L33.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            level3rotat.GetComponent<UnityEngine.UI.Image>().color = Color.green;
+            L2.GetComponent<Image>().color = Color.green;
+            L22.GetComponent<Image>().color = Color.green;
+            level2rotat.GetComponent<Image>().color = Color.green;
+            L3.GetComponent<Image>().color = Color.green;
+            L33.GetComponent<Image>().color = Color.green;
+            level3rotat.GetComponent<Image>().color = Color.green;
 
-            L4.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            L44.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            level4rotat.GetComponent<UnityEngine.UI.Image>().color = Color.green;
+            L4.GetComponent<Image>().color = Color.green;
+            L44.GetComponent<Image>().color = Color.green;
+            level4rotat.GetComponent<Image>().color = Color.green;
             level1rotat.transform.Rotate(0, 0, 0);
             level2rotat.transform.Rotate(0, 0, 0);
             level3rotat.transform.Rotate(0, 0, 0);
@@ -925,20 +925,20 @@ public class menu : MonoBehaviour
         }
         if (level5rotatbool == true)
         {
-            L2.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            L22.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            level2rotat.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            L3.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            L33.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            level3rotat.GetComponent<UnityEngine.UI.Image>().color = Color.green;
+            L2.GetComponent<Image>().color = Color.green;
+            L22.GetComponent<Image>().color = Color.green;
+            level2rotat.GetComponent<Image>().color = Color.green;
+            L3.GetComponent<Image>().color = Color.green;
+            L33.GetComponent<Image>().color = Color.green;
+            level3rotat.GetComponent<Image>().color = Color.green;
 
-            L4.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            L44.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            level4rotat.GetComponent<UnityEngine.UI.Image>().color = Color.green;
+            L4.GetComponent<Image>().color = Color.green;
+            L44.GetComponent<Image>().color = Color.green;
+            level4rotat.GetComponent<Image>().color = Color.green;
 
-            L5.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            L55.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            level5rotat.GetComponent<UnityEngine.UI.Image>().color = Color.green;
+            L5.GetComponent<Image>().color = Color.green;
+            L55.GetComponent<Image>().color = Color.green;
+            level5rotat.GetComponent<Image>().color = Color.green;
             level1rotat.transform.Rotate(0, 0, 0);
             level2rotat.transform.Rotate(0, 0, 0);
             level3rotat.transform.Rotate(0, 0, 0);
@@ -948,25 +948,25 @@ public class menu : MonoBehaviour
         }
         if (level6rotatbool == true)
         {
-            L2.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            L22.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            level2rotat.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            L3.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            L33.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            level3rotat.GetComponent<UnityEngine.UI.Image>().color = Color.green;
+            L2.GetComponent<Image>().color = Color.green;
+            L22.GetComponent<Image>().color = Color.green;
+            level2rotat.GetComponent<Image>().color = Color.green;
+            L3.GetComponent<Image>().color = Color.green;
+            L33.GetComponent<Image>().color = Color.green;
+            level3rotat.GetComponent<Image>().color = Color.green;
 
-            L4.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            L44.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            level4rotat.GetComponent<UnityEngine.UI.Image>().color = Color.green;
+            L4.GetComponent<Image>().color = Color.green;
+            L44.GetComponent<Image>().color = Color.green;
+            level4rotat.GetComponent<Image>().color = Color.green;
 
-            L5.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            L55.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            level5rotat.GetComponent<UnityEngine.UI.Image>().color = Color.green;
+            L5.GetComponent<Image>().color = Color.green;
+            L55.GetComponent<Image>().color = Color.green;
+            level5rotat.GetComponent<Image>().color = Color.green;
 
 
-            L6.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            L66.GetComponent<UnityEngine.UI.Image>().color = Color.green;
-            level6rotat.GetComponent<UnityEngine.UI.Image>().color = Color.green;
+            L6.GetComponent<Image>().color = Color.green;
+            L66.GetComponent<Image>().color = Color.green;
+            level6rotat.GetComponent<Image>().color = Color.green;
             level1rotat.transform.Rotate(0, 0, 0);
             level2rotat.transform.Rotate(0, 0, 0);
             level3rotat.transform.Rotate(0, 0, 0);
@@ -1484,7 +1484,7 @@ public class menu : MonoBehaviour
         AudioSource.PlayClipAtPoint(click, cam.transform.position, PlayerPrefs.GetFloat("sound"));
         if (bar.fillAmount <= .929f)
         {
-            bar.fillAmount = (bar.fillAmount + 0.071f);
+            bar.fillAmount = bar.fillAmount + 0.071f;
         }
 
 
@@ -1567,7 +1567,7 @@ public class menu : MonoBehaviour
         AudioSource.PlayClipAtPoint(click, cam.transform.position, PlayerPrefs.GetFloat("sound"));
         if (bar.fillAmount >= .071f)
         {
-            bar.fillAmount = (bar.fillAmount - 0.071f);
+            bar.fillAmount = bar.fillAmount - 0.071f;
         }
         PlayerPrefs.SetFloat("music", bar.fillAmount);
         cam.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("music");
@@ -1619,7 +1619,7 @@ public class menu : MonoBehaviour
         AudioSource.PlayClipAtPoint(click, cam2.transform.position, PlayerPrefs.GetFloat("sound"));
         if (bar.fillAmount <= .929f)
         {
-            bar.fillAmount = (bar.fillAmount + 0.071f);
+            bar.fillAmount = bar.fillAmount + 0.071f;
         }
         PlayerPrefs.SetFloat("sound", bar.fillAmount);
 
@@ -1643,7 +1643,7 @@ public class menu : MonoBehaviour
         AudioSource.PlayClipAtPoint(click, cam2.transform.position, PlayerPrefs.GetFloat("sound"));
         if (bar.fillAmount >= .071f)
         {
-            bar.fillAmount = (bar.fillAmount - 0.071f);
+            bar.fillAmount = bar.fillAmount - 0.071f;
         }
         PlayerPrefs.SetFloat("sound", bar.fillAmount);
 
@@ -1907,7 +1907,7 @@ public class menu : MonoBehaviour
         firstCamera.GetComponent<SmoothCameraFollow>().enabled = true;
 
         enemyTransform = GameObject.Find("SoldierTarget1").transform;
-        firstCamera.GetComponent<SmoothCameraFollow>().target = enemyTransform.transform;
+        firstCamera.GetComponent<SmoothCameraFollow>().target = enemyTransform;
 
 
 
@@ -1972,7 +1972,7 @@ public class menu : MonoBehaviour
         Invoke("Mission2DetailFun", 3f);
         HideTargetGM();
         enemyTransform = GameObject.Find("SoldierTarget2").transform;
-        firstCamera.GetComponent<SmoothCameraFollow>().target = enemyTransform.transform;
+        firstCamera.GetComponent<SmoothCameraFollow>().target = enemyTransform;
 
     }
     /// <summary>
@@ -1991,7 +1991,7 @@ public class menu : MonoBehaviour
         Invoke("Mission3DetailFun", 3f);
         HideTargetGM();
         enemyTransform = GameObject.Find("SoldierTarget3").transform;
-        firstCamera.GetComponent<SmoothCameraFollow>().target = enemyTransform.transform;
+        firstCamera.GetComponent<SmoothCameraFollow>().target = enemyTransform;
 
     }
     public void mission4btnclick()
@@ -2006,7 +2006,7 @@ public class menu : MonoBehaviour
         Invoke("Mission4DetailFun", 2f);
         HideTargetGM();
         enemyTransform = GameObject.Find("SoldierTarget4").transform;
-        firstCamera.GetComponent<SmoothCameraFollow>().target = enemyTransform.transform;
+        firstCamera.GetComponent<SmoothCameraFollow>().target = enemyTransform;
 
     }
     public void mission5btnclick()
@@ -2021,7 +2021,7 @@ public class menu : MonoBehaviour
         Invoke("Mission5DetailFun", 3f);
         HideTargetGM();
         enemyTransform = GameObject.Find("SoldierTarget5").transform;
-        firstCamera.GetComponent<SmoothCameraFollow>().target = enemyTransform.transform;
+        firstCamera.GetComponent<SmoothCameraFollow>().target = enemyTransform;
 
     }
     /// <summary>

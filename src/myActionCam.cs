@@ -87,7 +87,7 @@ public class myActionCam : MonoBehaviour {
 		if (startBool) {
 			// Moves the whole root, so the bullet and camera travel together at 100 units per
 			// scaled second.
-			transform.root.gameObject.transform.Translate (Vector3.forward * Time.deltaTime * 100f);
+			transform.root.Translate (Vector3.forward * Time.deltaTime * 100f);
 		}
 		if (enemy != null) {
 			distance = Vector3.Distance (transform.position, enemy.transform.position);

@@ -60,7 +60,7 @@ public class startmangaerlevelfive : MonoBehaviour {
 		if (help) {
 			help=false;
 						playBtn.SetActive(false);
-						Invoke ("timecall", (0.0f));
+						Invoke ("timecall", 0.0f);
 						pause.SetActive(false);
 			panel.SetActive(false);
 				} else {
@@ -78,12 +78,12 @@ public class startmangaerlevelfive : MonoBehaviour {
 
 				foreach( char alphabet in message.ToCharArray()) {
 
-						AllText.text += alphabet.ToString ();
+						AllText.text += alphabet;
 			AudioSource.PlayClipAtPoint(typingSound,cam.transform.position,PlayerPrefs.GetFloat ("sound"));
 
 						// Assumes AllText starts empty; otherwise the full-message check never
 						// matches and the play button stays hidden.
-						if (AllText.text == message.ToString ()) {
+						if (AllText.text == message) {
 								playBtn.SetActive (true);
 				soundController.Play();
 						}
@@ -103,7 +103,7 @@ public class startmangaerlevelfive : MonoBehaviour {
 	public void timecall()
 	{
 		panel.SetActive (true);
-		Invoke("typingstart",(0.5f));
+		Invoke("typingstart",0.5f);
 	}
 
 
@@ -122,7 +122,7 @@ public class startmangaerlevelfive : MonoBehaviour {
 		soundController.Pause ();
 				panel.SetActive (false);
 			// Guns enable one second after gameplay starts.
-			Invoke("avd",(1.0f));
+			Invoke("avd",1.0f);
 			 
 		pause.SetActive(true);
 		gamePlay.SetActive(true);
