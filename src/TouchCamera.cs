@@ -61,7 +61,7 @@ public class TouchCamera : MonoBehaviour
 				// The 2D cross product over both lengths is the sine of the turn angle; the clamp
 				// keeps Asin defined when rounding goes past ±1, and the divisor turns radians
 				// into degrees.
-				transform.localRotation *= Quaternion.Euler(new Vector3(0, 0, Mathf.Asin(Mathf.Clamp((oldTouchVector.y * newTouchVector.x - oldTouchVector.x * newTouchVector.y) / oldTouchDistance / newTouchDistance, -1, 1)) / 0.0174532925f));
+				transform.localRotation *= Quaternion.Euler(new Vector3(0, 0, Mathf.Asin(Mathf.Clamp((oldTouchVector.y * newTouchVector.x - oldTouchVector.x * newTouchVector.y) / oldTouchDistance / newTouchDistance, -1, 1)) / Mathf.Deg2Rad));
 				// Fingers moving apart make the size smaller, which zooms in; a 200 px pinch
 				// opened to 400 px halves the size.
 				GetComponent<Camera>().orthographicSize *= oldTouchDistance / newTouchDistance;
