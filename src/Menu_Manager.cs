@@ -55,8 +55,8 @@ public class Menu_Manager : MonoBehaviour
 	public Sprite soundOFfSprite;
 	public Sprite musicOnSprite;
 	public Sprite musicOffSprite;
-	bool soundManager;
-	bool musicManager;
+	bool soundMuted;
+	bool musicMuted;
 	public GameObject startM2,startM3,startM4,startM5,startM6;
 	public GameObject lockM2,lockM3,lockM4,lockM5,lockM6;
 	public GameObject leftArrow,rightArrow;
@@ -88,17 +88,17 @@ public class Menu_Manager : MonoBehaviour
 		//assingin sound values to audio source
 		camMusicAudio.volume = PlayerPrefs.GetFloat ("music");
 		camSoundAudio.volume = PlayerPrefs.GetFloat ("sound");
-		// musicManager and soundManager mean "muted": true when the stored volume is exactly 0.
+		// musicMuted and soundMuted are true when the stored volume is exactly 0.
 		// The toggle handlers flip them before applying them.
 		if (PlayerPrefs.GetFloat ("music") == 0) {
-			musicManager = true;
+			musicMuted = true;
 		} else {
-			musicManager = false;
+			musicMuted = false;
 		}
 		if (PlayerPrefs.GetFloat ("sound") == 0) {
-			soundManager = true;
+			soundMuted = true;
 		} else {
-			soundManager = false;
+			soundMuted = false;
 		}
 		if (camSoundAudio.volume == 0) {
 			soundImage.sprite = soundOFfSprite;
@@ -295,16 +295,16 @@ public class Menu_Manager : MonoBehaviour
 	public void musicbtnclick(){
 		// Flips the mute flag first, then writes 0 (muted) or 1 (full volume) to "music" and
 		// applies it to the background source.
-		musicManager = !musicManager;
+		musicMuted = !musicMuted;
 		AudioSource.PlayClipAtPoint (clickSound, camSoundAudio.transform.position, PlayerPrefs.GetFloat ("sound"));
-			if (musicManager==true) {
+			if (musicMuted==true) {
 			PlayerPrefs.SetFloat ("music", 0);
 
 			if (PlayerPrefs.GetFloat ("music") == 0) {
 				musicImage.sprite = musicOffSprite;
 			}
 		} 
-		else if(musicManager==false){
+		else if(musicMuted==false){
 			PlayerPrefs.SetFloat ("music", 1);
 
 			if (PlayerPrefs.GetFloat ("music") == 1) {
@@ -322,14 +322,14 @@ public class Menu_Manager : MonoBehaviour
 	/// </summary>
 	public void sounddel(){
 
-			if (soundManager == true) {
+			if (soundMuted == true) {
 				PlayerPrefs.SetFloat ("sound", 0);
 
 				if (PlayerPrefs.GetFloat ("sound") == 0) {
 					soundImage.sprite = soundOFfSprite;
 
 				}
-			} else if (soundManager == false) {
+			} else if (soundMuted == false) {
 				PlayerPrefs.SetFloat ("sound", 1);
 
 				if (PlayerPrefs.GetFloat ("sound") == 1) {
@@ -345,7 +345,7 @@ public class Menu_Manager : MonoBehaviour
 	/// sounddel exactly.
 	/// </summary>
 	public void sound_on_btn_click(){
-		soundManager = !soundManager;
+		soundMuted = !soundMuted;
 		Invoke ("sounddel",0.1f);
 
 	}

@@ -152,7 +152,7 @@ public class menu : MonoBehaviour
     public string message3;
     public string message4;
     public string message5;
-    public static int qwe;
+    public static int selectedMission;
     public float letterPause;
     public GameObject playbtn1;
     public AudioClip typingSound;
@@ -163,31 +163,32 @@ public class menu : MonoBehaviour
 
 
     /// <summary>
-    /// Chooses the briefing text from qwe (1 to 5) and types it out. Any other qwe leaves message
-    /// empty, so the coroutine types nothing and the play button is never shown by it.
+    /// Chooses the briefing text from selectedMission (1 to 5) and types it out. Any other value
+    /// leaves message empty, so the coroutine types nothing and the play button is never shown by
+    /// it.
     /// </summary>
     public void startwriting()
     {
         message = string.Empty;
 
-        if (qwe == 1)
+        if (selectedMission == 1)
         {
             message = message1;
 
         }
-        else if (qwe == 2)
+        else if (selectedMission == 2)
         {
             message = message2;
         }
-        else if (qwe == 3)
+        else if (selectedMission == 3)
         {
             message = message3;
         }
-        else if (qwe == 4)
+        else if (selectedMission == 4)
         {
             message = message4;
         }
-        else if (qwe == 5)
+        else if (selectedMission == 5)
         {
             message = message5;
         }
@@ -564,8 +565,6 @@ public class menu : MonoBehaviour
         // decides which marker rotates and how many locks are removed. Example: if Level2Lock and
         // Level4Lock are both 1, the Level4Lock block runs last, so level 4 rotates and levels 2
         // through 4 are unlocked.
-        int level2lock;
-        level2lock = PlayerPrefs.GetInt("Level2Lock");
 
 
         if (PlayerPrefs.GetInt("unlockgun1") == 1)
@@ -1791,9 +1790,9 @@ public class menu : MonoBehaviour
     }
 
     /// <summary>
-    /// Loads the level chosen by qwe, which the mission buttons set from 1 to 5. For any other
-    /// value no scene is loaded. The loading overlay is turned on first so it is visible while the
-    /// scene loads.
+    /// Loads the level chosen by selectedMission, which the mission buttons set from 1 to 5. For any
+    /// other value no scene is loaded. The loading overlay is turned on first so it is visible while
+    /// the scene loads.
     /// </summary>
     public void PlaybtnClick()
     {
@@ -1801,23 +1800,23 @@ public class menu : MonoBehaviour
 		Loading.SetActive (true);
 		
         #region
-        if (qwe == 1)
+        if (selectedMission == 1)
         {
 			Application.LoadLevel ("Level1");
         }
-        if (qwe == 2)
+        if (selectedMission == 2)
         {
 			Application.LoadLevel ("Level2");
         }
-        if (qwe == 3)
+        if (selectedMission == 3)
         {
 			Application.LoadLevel ("Level3");
         }
-        if (qwe == 4)
+        if (selectedMission == 4)
         {
 			Application.LoadLevel ("Level4");
         }
-        if (qwe == 5)
+        if (selectedMission == 5)
         {
 			Application.LoadLevel ("Level5");
         }
@@ -1887,15 +1886,15 @@ public class menu : MonoBehaviour
 
     }
     /// <summary>
-    /// Opens mission 1's briefing. qwe comes from the button's argument and selects both the
-    /// briefing text and the level to load. The camera zooms to FOV 50 and follows the scene object
-    /// named "SoldierTarget1", which must exist, and the panel appears 3 seconds later.
+    /// Opens mission 1's briefing. selectedMission comes from the button's argument and selects both
+    /// the briefing text and the level to load. The camera zooms to FOV 50 and follows the scene
+    /// object named "SoldierTarget1", which must exist, and the panel appears 3 seconds later.
     /// </summary>
-    public void mission1btnclick(int abc)
+    public void mission1btnclick(int mission)
     {
 		comingsoon.SetActive (false);
 		shopbtn.SetActive (false);
-        qwe = abc;
+        selectedMission = mission;
 
         AudioSource.PlayClipAtPoint(whooshSound, cam.transform.position, PlayerPrefs.GetFloat("sound"));
         missionDetailDialog = true;
@@ -1923,15 +1922,15 @@ public class menu : MonoBehaviour
         AllText.text = string.Empty;
     }
     /// <summary>
-    /// Closes a briefing. qwe is cleared and an empty message is started so nothing more is typed.
-    /// The camera drops its follow target and returns to FOV 65 looking down at 70 degrees, and the
-    /// map markers return after 3 seconds.
+    /// Closes a briefing. selectedMission is cleared and an empty message is started so nothing more
+    /// is typed. The camera drops its follow target and returns to FOV 65 looking down at 70
+    /// degrees, and the map markers return after 3 seconds.
     /// </summary>
     public void mission1Backbtnclick()
     {
 		comingsoon.SetActive (false);
         playbtn1.SetActive(false);
-        qwe = 0;
+        selectedMission = 0;
         StopAllCoroutines();
         AllText.text = string.Empty;
         message = string.Empty;
@@ -1964,7 +1963,7 @@ public class menu : MonoBehaviour
         StartCoroutine(TypeText());
 		shopbtn.SetActive (false);
 		comingsoon.SetActive (false);
-        qwe = 2;
+        selectedMission = 2;
         animationRun = true;
         missionDetailDialog = true;
         firstCamera.GetComponent<Camera>().fieldOfView = 45;
@@ -1983,7 +1982,7 @@ public class menu : MonoBehaviour
     {
 		shopbtn.SetActive (false);
 		comingsoon.SetActive (false);
-        qwe = 3;
+        selectedMission = 3;
         animationRun = true;
         missionDetailDialog = true;
         firstCamera.GetComponent<Camera>().fieldOfView = 40;
@@ -1998,7 +1997,7 @@ public class menu : MonoBehaviour
     {
 		shopbtn.SetActive (false);
 		comingsoon.SetActive (false);
-        qwe = 4;
+        selectedMission = 4;
         missionDetailDialog = true;
         animationRun = true;
         firstCamera.GetComponent<Camera>().fieldOfView = 50;
@@ -2013,7 +2012,7 @@ public class menu : MonoBehaviour
     {
 		shopbtn.SetActive (false);
 		comingsoon.SetActive (false);
-        qwe = 5;
+        selectedMission = 5;
         missionDetailDialog = true;
         animationRun = true;
         firstCamera.GetComponent<Camera>().fieldOfView = 50;

@@ -203,7 +203,7 @@ public class MenuTests : GameTest
 		Assert.False (UserInterface.level2complete);
 		Host.Run (3.1f);
 		Assert.True (m.Mission3DetailGM.activeSelf);
-		Assert.Equal (3, menu.qwe);
+		Assert.Equal (3, menu.selectedMission);
 		Assert.Equal (40f, m.firstCamera.GetComponent<Camera> ().fieldOfView);
 	}
 
